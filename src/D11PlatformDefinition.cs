@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel.Composition;
 using DORVINIX.ZENLANIA.CommunicationFramework.Framework.Communication.Shared;
 using DORVINIX.ZENLANIA.CommunicationFramework.Framework.Core.Contracts;
 

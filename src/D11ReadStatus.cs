@@ -179,7 +179,7 @@ namespace DORVINIX.ZENLANIA.CommunicationFramework.Framework.Communication.D11
 
 			return new CompleteHiStatusDto(
 				new PlatformInfo(
-					IcType.D11,
+					IcType.Digital11,
 					new MaskInfo(hwVersion, maskNumber, 0),
 					new Version(fwVersionMajor, fwVersionMinor, fwBuildVersion, fwBranchVersion),
 					apiFwMajor,
@@ -279,7 +279,7 @@ namespace DORVINIX.ZENLANIA.CommunicationFramework.Framework.Communication.D11
 			// fixed constant and does not come from the device.
 			return new CompleteHiStatusDto(
 				new PlatformInfo(
-					IcType.D11,
+					IcType.Digital11,
 					new MaskInfo(hwVersion, 0, 0),
 					new Version(0, 0, 0, 0),
 					0,
