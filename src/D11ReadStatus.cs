@@ -8,7 +8,7 @@ namespace DORVINIX.ZENLANIA.CommunicationFramework.Framework.Communication.D11
 	using DORVINIX.ZENLANIA.CommunicationFramework.Framework.Core.Contracts;
 
 	/// <summary>
-	/// Read status implementation for XS5 platform.
+	/// Read status implementation for the Digital11 platform.
 	/// </summary>
 	internal class D11ReadStatus
 	{
@@ -34,8 +34,8 @@ namespace DORVINIX.ZENLANIA.CommunicationFramework.Framework.Communication.D11
 				.WithControl("s_mcc_sys_id").AtLocation(RegisterMemoryLocation.Process).ReadRequest() // HW system ID
 				.WithControl("s_uct_value_09").AtLocation(RegisterMemoryLocation.Process).ReadRequest() // FAPI protocol version
 				.WithControl("sf_pwm_bat_mode").AtLocation(RegisterMemoryLocation.Process).ReadRequest() // Program by battery mode
-				.WithControl("f_sys_hi_type_high").AtLocation(RegisterMemoryLocation.Persistent).ReadRequest() // HW serial number (LSB)
-				.WithControl("f_sys_hi_type_low").AtLocation(RegisterMemoryLocation.Persistent).ReadRequest() // HW serial number (MSB)
+				.WithControl("f_sys_hi_type_high").AtLocation(RegisterMemoryLocation.Persistent).ReadRequest() // HI type (high part)
+				.WithControl("f_sys_hi_type_low").AtLocation(RegisterMemoryLocation.Persistent).ReadRequest() // HI type (low part)
 				.WithControl("f_ard_rec_type_preset").AtLocation(RegisterMemoryLocation.Persistent).ReadRequest() // receiver size
 				.WithControl("f_sys_serial_hi").AtLocation(RegisterMemoryLocation.Persistent).ReadRequest() // serial number high part (10 digits)
 				.WithControl("f_sys_serial_lo").AtLocation(RegisterMemoryLocation.Persistent).ReadRequest() //// serial number low part (5 digits)

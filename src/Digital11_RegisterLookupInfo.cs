@@ -8,8 +8,8 @@ namespace DORVINIX.ZENLANIA.CommunicationFramework.Framework.Communication.D11
     /// with a single address, while the other types pass a nonzero index and two to seven
     /// addresses; the number of addresses follows the register type, for example seven extra
     /// addresses for REAL_NC and INT_BIT, three for FLOAT, two for REAL, REAL_FCO, IP and PIP.
-    /// Within a group the addresses step by the register size: rf_fco_0000, rf_fco_0003 and
-    /// rf_fco_0004 have addresses 1074216960, 1074216972 and 1074216976, that is 4 bytes per
+    /// Within a group the addresses step by the register size: r_fco_0000, r_fco_0003 and
+    /// r_fco_0004 have addresses 1074216960, 1074216972 and 1074216976, that is 4 bytes per
     /// register number. For REAL_NC and INT_BIT the address2 to address7 values are 1048576 apart,
     /// so 2154825360 + 1048576 = 2155873936.
     /// </summary>
