@@ -64,7 +64,7 @@ namespace DORVINIX.ZENLANIA.CommunicationFramework.Framework.Communication.D11
 		{
 			// Exactly one firmware code maps to the invalid-response error; every other code, zero
 			// included, maps to the value error.
-			return (firmwareErrorCode == -2147476721) ? CommFwError.FLOW_ERROR_P99_INVALID : CommFwError.FLOW_ERROR_P99_VALUE;
+			return (firmwareErrorCode == (int)Digital11_FirmwareError.PIP_ERROR_CTRL_MODE_FAPI_UNAVAILABLE) ? CommFwError.FLOW_ERROR_P99_INVALID : CommFwError.FLOW_ERROR_P99_VALUE;
 		}
 
 		protected override string GetErrorCodeName(int firmwareErrorCode)
