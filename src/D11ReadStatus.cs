@@ -38,7 +38,7 @@ namespace DORVINIX.ZENLANIA.CommunicationFramework.Framework.Communication.D11
 				.WithControl("f_sys_hi_type_low").AtLocation(RegisterMemoryLocation.Persistent).ReadRequest() // HI type (low part)
 				.WithControl("f_ard_rec_type_preset").AtLocation(RegisterMemoryLocation.Persistent).ReadRequest() // receiver size
 				.WithControl("f_sys_serial_hi").AtLocation(RegisterMemoryLocation.Persistent).ReadRequest() // serial number high part (10 digits)
-				.WithControl("f_sys_serial_lo").AtLocation(RegisterMemoryLocation.Persistent).ReadRequest() //// serial number low part (5 digits)
+				.WithControl("f_sys_serial_lo").AtLocation(RegisterMemoryLocation.Persistent).ReadRequest() // serial number low part (5 digits)
 				.WithControl("sf_sys_hi_side").AtLocation(RegisterMemoryLocation.Process).ReadRequest() // hearing instrument side
 				.WithControl("f_fapi_program_count").AtLocation(RegisterMemoryLocation.Persistent).ReadRequest() // number of active programs
 				.WithControl("f_sys_brand_id").AtLocation(RegisterMemoryLocation.Persistent).ReadRequest() // brand ID
@@ -115,7 +115,7 @@ namespace DORVINIX.ZENLANIA.CommunicationFramework.Framework.Communication.D11
 
 			// Mode values of 3 or higher count as blocked. For example, 2 gives false and 3 gives
 			// true.
-			bool programsOverAirBlocked = (int)extractor.GetUnsignedValue("sf_pwm_bat_mode", RegisterMemoryLocation.Process, 0) >= 3;
+			bool programsOverAirBlocked = extractor.GetUnsignedValue("sf_pwm_bat_mode", RegisterMemoryLocation.Process, 0) >= 3;
 
 			int apiFwMajor = (int)extractor.GetUnsignedValue("sf_sys_api_major", RegisterMemoryLocation.Process, 0);
 			int apiFwMinor = (int)extractor.GetUnsignedValue("sf_sys_api_minor", RegisterMemoryLocation.Process, 0);
@@ -151,7 +151,7 @@ namespace DORVINIX.ZENLANIA.CommunicationFramework.Framework.Communication.D11
 
 			var freqCompEnabled = extractor.GetBooleanValue("p_fco_spc_en", RegisterMemoryLocation.Persistent);
 			var gainAttActive = extractor.GetBooleanValue("f_aac_en", RegisterMemoryLocation.Persistent);
-			var stateData = (ulong)0;
+			ulong stateData = 0;
 			var uptimeInMilliseconds = extractor.GetUnsignedValue("f_sys_optime", RegisterMemoryLocation.Process, 0);
 			var infantLockoutRepeatTimerLimit = extractor.GetUnsignedValue("f_rtm_limit", RegisterMemoryLocation.Persistent, 0);
 			var infantLockoutRepeatTimerEnabled = extractor.GetBooleanValue("f_rtm_en", RegisterMemoryLocation.Persistent);

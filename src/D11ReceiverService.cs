@@ -52,13 +52,13 @@ namespace DORVINIX.ZENLANIA.CommunicationFramework.Framework.Communication.D11
 			// must read every one of these registers.
 			var inputs = new ReceiverDetectionInputData
 			{
-				HiEarSide = (OneSide)(int)this.GetValueExtractor(request).GetUnsignedValue("sf_sys_hi_side", RegisterMemoryLocation.Process, 0),
+				HiEarSide = (OneSide)this.GetValueExtractor(request).GetUnsignedValue("sf_sys_hi_side", RegisterMemoryLocation.Process, 0),
 				ReceiverChangeDetected = this.GetValueExtractor(request).GetBooleanValue("sf_ard_rec_changed", RegisterMemoryLocation.Process),
-				ReceiverType = (ReceiverSize)(int)this.GetValueExtractor(request).GetUnsignedValue("f_ard_rec_type_preset", RegisterMemoryLocation.Persistent, 0)
+				ReceiverType = (ReceiverSize)this.GetValueExtractor(request).GetUnsignedValue("f_ard_rec_type_preset", RegisterMemoryLocation.Persistent, 0)
 			};
 
 			// A device counts as RIC unless its receiver type is SizeDummy or the raw value is 0.
-			inputs.IsRicDevice = inputs.ReceiverType != ReceiverSize.SizeDummy && (uint)inputs.ReceiverType != 0;
+			inputs.IsRicDevice = inputs.ReceiverType != ReceiverSize.SizeDummy && inputs.ReceiverType != 0;
 
 			return inputs;
 		}
