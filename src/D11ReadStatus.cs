@@ -155,7 +155,7 @@ namespace DORVINIX.ZENLANIA.CommunicationFramework.Framework.Communication.D11
 			var uptimeInMilliseconds = extractor.GetUnsignedValue("f_sys_optime", RegisterMemoryLocation.Process, 0);
 			var infantLockoutRepeatTimerLimit = extractor.GetUnsignedValue("f_rtm_limit", RegisterMemoryLocation.Persistent, 0);
 			var infantLockoutRepeatTimerEnabled = extractor.GetBooleanValue("f_rtm_en", RegisterMemoryLocation.Persistent);
-			int staringGroup = (int)extractor.GetUnsignedValue("p_fco_start_of_group_hi", RegisterMemoryLocation.Persistent, 0);
+			int startingGroup = (int)extractor.GetUnsignedValue("p_fco_start_of_group_hi", RegisterMemoryLocation.Persistent, 0);
 			int groupsInUse = (int)extractor.GetUnsignedValue("p_fco_start_of_group_lo", RegisterMemoryLocation.Persistent, 0);
 			// Bluetooth and TeleCare values are not read here. A current channel of -1 and six
 			// zero counters stand for "not available".
@@ -213,7 +213,7 @@ namespace DORVINIX.ZENLANIA.CommunicationFramework.Framework.Communication.D11
 					new AccessoryInfoDto(
 						bluetoothChannelMapChanged,
 						bluetoothChannelCurrent),
-					new FrequencyCompressionInfoDto(freqCompEnabled, staringGroup, groupsInUse),
+					new FrequencyCompressionInfoDto(freqCompEnabled, startingGroup, groupsInUse),
 					timeAware,
 					0,
 					0,

@@ -85,10 +85,10 @@ namespace DORVINIX.ZENLANIA.CommunicationFramework.Framework.Communication.D11
         {
             // Bit 1 selects low-level config and bit 2 FAPI config, so both gives 3; neither gives
             // 0, which is still sent as a command.
-            ulong dataExcessiveWord = 0;
-            if (lowLevel) dataExcessiveWord |= _replicateLowLevelConfig;
-            if (fapi) dataExcessiveWord |= _replicateFapiConfig;
-            return GetCommandData(_replicateConfigCommandID, dataExcessiveWord);
+            ulong dataWord = 0;
+            if (lowLevel) dataWord |= _replicateLowLevelConfig;
+            if (fapi) dataWord |= _replicateFapiConfig;
+            return GetCommandData(_replicateConfigCommandID, dataWord);
         }
 
         public override CommandData GetCommandDeleteConfiguration(bool lowLevel, bool fapi, bool inInactiveArea)
@@ -96,14 +96,14 @@ namespace DORVINIX.ZENLANIA.CommunicationFramework.Framework.Communication.D11
             // Bits combine by OR: lowLevel=1, fapi=2, active area=4. Example: lowLevel and fapi in
             // the inactive area gives 3; fapi only in the active area gives 6. With all flags
             // false the word is 4.
-            ulong dataExcessiveWord = 0;
-            if (lowLevel) dataExcessiveWord |= _clearLowLevelConfig;
-            if (fapi) dataExcessiveWord |= _clearFapiConfig;
+            ulong dataWord = 0;
+            if (lowLevel) dataWord |= _clearLowLevelConfig;
+            if (fapi) dataWord |= _clearFapiConfig;
             // The flag is set when the target is NOT the inactive area, so passing false for
             // inInactiveArea deletes in the active area; the bit sense is inverted relative to the
             // parameter.
-            if (!inInactiveArea) dataExcessiveWord |= _clearConfigInActiveArea;
-            return GetCommandData(_deleteConfigCommandID, dataExcessiveWord);
+            if (!inInactiveArea) dataWord |= _clearConfigInActiveArea;
+            return GetCommandData(_deleteConfigCommandID, dataWord);
         }
 
         public override CommandData GetCommandClearFapiInputs()

@@ -32,7 +32,7 @@ namespace DORVINIX.ZENLANIA.CommunicationFramework.Framework.Communication.Share
 
     public record AccessoryInfoDto(bool BluetoothChannelMapChanged, int BluetoothChannelCurrent);
 
-    public record FrequencyCompressionInfoDto(bool FreqCompEnabled, int StaringGroup, int GroupsInUse);
+    public record FrequencyCompressionInfoDto(bool FreqCompEnabled, int StartingGroup, int GroupsInUse);
 
     public record DigitalAssistantInfoDto(bool Available, bool Enabled);
 
