@@ -20,7 +20,7 @@ namespace D11.Tests
             Assert.Equal(IcType.Digital11, export.Metadata["IcType"]);
             Assert.Equal(typeof(D11PlatformTypesDataProvider), export.Metadata["IPlatformTypesDataProvider"]);
 
-            IPlatformTypes platform = new D11PlatformTypes(new D11PlatformTypesDataProvider());
+            IPlatformTypes platform = Host.Platform();
             Assert.IsType<D11RegisterInfo>(platform.RegisterInfo);
             Assert.Equal("D11MemoryInterpretedModeHandler", platform.MemoryInterpretedModeHandler.GetType().Name);
             Assert.IsType<D11ReceiverService>(platform.PlatformSpecificReceiverService);
